@@ -406,9 +406,9 @@ namespace SpriteExtractor
 			if (left < area.X || top < area.Y || right > area.Right || bottom > area.Bottom)
 				return;
 
-			// Width and height are right - left and bottom - top. Pixels at x = 2 and x = 5 give a
-			// width of 3.
-			Sprites.Add(new Sprite(new Rectangle(left, top, right - left, bottom - top)));
+			// Width and height count the first and the last opaque pixel. Pixels at x = 2 and x = 5
+			// give a width of 4.
+			Sprites.Add(new Sprite(new Rectangle(left, top, right - left + 1, bottom - top + 1)));
 		}
 
 		/// <summary>
@@ -556,7 +556,7 @@ namespace SpriteExtractor
 
 			// A sprite is only added when at least one opaque pixel lies inside the polygon.
 			if (minx != int.MaxValue && miny != int.MaxValue && maxx != int.MinValue && maxy != int.MinValue) {
-				var sprite = new Sprite(new Rectangle(minx, miny, maxx - minx, maxy - miny));
+				var sprite = new Sprite(new Rectangle(minx, miny, maxx - minx + 1, maxy - miny + 1));
 				this.Sprites.Add(sprite);
 			}
 
