@@ -31,7 +31,7 @@ namespace SpriteExtractor
 		/// </summary>
 		public void MouseClick(MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left && this.editor.Sheet != null)
 				this.editor.PerformFloodFill(e.X, e.Y);
 		}
 	}

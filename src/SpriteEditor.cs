@@ -225,8 +225,18 @@ namespace SpriteExtractor
 			if (!System.IO.File.Exists(file))
 				return;
 
+			Bitmap bitmap;
+			try {
+				bitmap = (Bitmap)System.Drawing.Image.FromFile(file);
+			} catch (Exception) {
+				// A file that is not a readable image loads nothing, like a missing one.
+				return;
+			}
+
 			this.Filename = file;
-			this.Sheet = new RawImage((Bitmap)System.Drawing.Image.FromFile(file), file);
+			// The sheet keeps its own copy, so the decoded file is released at once.
+			using (bitmap)
+				this.Sheet = new RawImage(bitmap, file);
 			// The filler works on its own wrapper of the sheet, so it must be rebuilt whenever a
 			// new sheet is loaded.
 			filler.Bitmap = new EditableBitmap(this.Sheet.Image);
@@ -281,8 +291,12 @@ namespace SpriteExtractor
 		{
 			base.OnResize(e);
 			// Buffer is rebuilt on every resize so it always matches the control size that Draw
-			// copies it into.
-			Buffer = new Bitmap(Width, Height);
+			// copies it into; a control sized to nothing keeps the old one.
+			if (Width > 0 && Height > 0) {
+				if (Buffer != null)
+					Buffer.Dispose();
+				Buffer = new Bitmap(Width, Height);
+			}
 			this.Invalidate();
 		}
 
@@ -430,9 +444,9 @@ namespace SpriteExtractor
 		{
 			RawImage img = this.Sheet;
 
-			// Iterate over the image, finding whether or not there is a sprite at each pixel
-			for (int y = 0; y < img.Height; y++) {
-				for (int x = 0; x < img.Width; x++) {
+			// Iterate over the area, finding whether or not there is a sprite at each pixel
+			for (int y = rect.Top; y < rect.Bottom; y++) {
+				for (int x = rect.Left; x < rect.Right; x++) {
 					if (img.Pixel(x, y).A > 0) {
 						bool found = false;
 						// Pixels already inside an existing sprite are skipped, so each blob is
@@ -693,7 +707,7 @@ namespace SpriteExtractor
 			base.OnMouseDoubleClick(e);
 
 			if (this.Tool != null)
-				this.Tool.MouseDoubleclick(e);
+				this.Tool.MouseDoubleclick(TransformMouseArgs(e));
 		}
 
 		/// <summary>

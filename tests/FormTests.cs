@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SpriteExtractor.Tests
@@ -17,6 +18,10 @@ namespace SpriteExtractor.Tests
 			}
 			using (var form = new SpriteEditorForm()) {
 				form.Editor.LoadFile(Path.Combine(Path.GetTempPath(), "missing.png"));
+				Assert.Null(form.Editor.Sheet);
+				string text = Path.Combine(Path.GetDirectoryName(Sheet.Draw()), "text.png");
+				File.WriteAllText(text, "not an image");
+				form.Editor.LoadFile(text);
 				Assert.Null(form.Editor.Sheet);
 			}
 		}
@@ -49,6 +54,9 @@ namespace SpriteExtractor.Tests
 				Assert.Null(form.Editor.Sheet);
 				Assert.Empty(form.Editor.Sprites);
 				Assert.Empty(form.Editor.Selections);
+				Sheet.Menu(form, "Tools", "Fill");
+				Sheet.Raise(form.Editor, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0));
+				Assert.Empty(form.Editor.Sprites);
 			}
 		}
 
@@ -68,6 +76,8 @@ namespace SpriteExtractor.Tests
 				camera.MoveUp();
 				Assert.True(camera.Position.Y > 0);
 				Assert.Equal(-(int)camera.Position.Y, camera.ToLocal(new Point(40, 0)).Y);
+				form.ClientSize = new Size(100, 300);
+				Assert.Equal(0, form.Editor.Width);
 			}
 		}
 

@@ -21,6 +21,10 @@ namespace SpriteExtractor.Tests
 				Assert.Equal(expected, Bounds(form.Editor));
 				Assert.Equal(new Vector2(1, 2), form.Editor.Sprites[1].Origin);
 			}
+			using (var form = Sheet.Open()) {
+				form.Editor.Trace(new Rectangle(10, 0, 12, 24));
+				Assert.Equal(new[] { new Rectangle(12, 2, 3, 5), new Rectangle(20, 2, 1, 7) }, Bounds(form.Editor));
+			}
 		}
 
 		[Fact]
