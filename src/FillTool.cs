@@ -31,7 +31,7 @@ namespace SpriteExtractor
 		/// </summary>
 		public void MouseClick(MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left && this.editor.Sheet != null)
+			if (e.Button == MouseButtons.Left)
 				this.editor.PerformFloodFill(e.X, e.Y);
 		}
 	}

@@ -251,8 +251,10 @@ namespace SpriteExtractor
 
 		public void Reset()
 		{
-			// Sprites and selections are cleared together so no index outlives its sprite.
+			// Sprites and selections are cleared together so no index outlives its sprite, and the
+			// filler lets go of the old sheet so a fill finds nothing.
 			Sheet = null;
+			filler.Bitmap = null;
 			AutoScrollMinSize = new Size(Width, Height);
 			Selections.Clear();
 			Sprites.Clear();

@@ -19,7 +19,7 @@ namespace SpriteExtractor.Tests
 			using (var form = new SpriteEditorForm()) {
 				form.Editor.LoadFile(Path.Combine(Path.GetTempPath(), "missing.png"));
 				Assert.Null(form.Editor.Sheet);
-				string text = Path.Combine(Path.GetDirectoryName(Sheet.Draw()), "text.png");
+				string text = Path.GetTempFileName();
 				File.WriteAllText(text, "not an image");
 				form.Editor.LoadFile(text);
 				Assert.Null(form.Editor.Sheet);
