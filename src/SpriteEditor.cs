@@ -725,9 +725,9 @@ namespace SpriteExtractor
 
 			if (Sheet != null)
 				AutoScrollMinSize = new Size((int)(Sheet.Width * Camera.Zoom) + 1, (int)(Sheet.Height * Camera.Zoom) + 1);
-			if (this.GetScrollState(0x00000002))
+			if (this.GetScrollState(ScrollStateHScrollVisible))
 				this.Camera.Position.X = AutoScrollPosition.X;
-			if (this.GetScrollState(0x00000004))
+			if (this.GetScrollState(ScrollStateVScrollVisible))
 				this.Camera.Position.Y = AutoScrollPosition.Y;
 
 			this.Camera.RecalculateMatrix();
