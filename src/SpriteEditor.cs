@@ -166,12 +166,12 @@ namespace SpriteExtractor
 				// Indices are removed highest first, so each removal leaves the lower indices
 				// still pointing at the same sprites. Selections holds indices, so it is cleared
 				// afterwards because the remaining entries would point at shifted sprites.
-				foreach (var est in this.Selections.OrderByDescending(est => est)) {
+				foreach (var index in this.Selections.OrderByDescending(index => index)) {
 					// Out-of-range indices are skipped so RemoveAt cannot throw.
-					if (est < 0 || est >= Sprites.Count) {
+					if (index < 0 || index >= Sprites.Count) {
 						continue;
 					}
-					this.Sprites.RemoveAt(est);
+					this.Sprites.RemoveAt(index);
 				}
 				this.Selections.Clear();
 				this.Invalidate();
@@ -193,15 +193,15 @@ namespace SpriteExtractor
 		/// Perform a flood fill to trace a sprite in the given image (this method is VERY slow and primitive)
 		/// </summary>
 		/// <param name="img">The image to trace over</param>
-		/// <param name="_x">The X coordinate to start tracing from</param>
-		/// <param name="_y">The Y coordinate to start tracing from</param>
+		/// <param name="x">The X coordinate to start tracing from</param>
+		/// <param name="y">The Y coordinate to start tracing from</param>
 		/// <returns>The bounds of the sprite</returns>
-		public Rectangle TraceBox(ref RawImage img, int _x, int _y)
+		public Rectangle TraceBox(ref RawImage img, int x, int y)
 		{
 			filler.FillColor = Color.Red;
 			// Tracing joins pixels that touch only at a corner, unlike FillPick.
 			filler.FillDiagonally = true;
-			filler.FloodFill(new System.Drawing.Point(_x, _y));
+			filler.FloodFill(new System.Drawing.Point(x, y));
 
 			return filler.Bounds;
 		}
@@ -305,8 +305,8 @@ namespace SpriteExtractor
 		/// <summary>
 		/// Draw the current sheet & sprites
 		/// </summary>
-		/// <param name="_g">The Graphics object to use for rendering</param>
-		protected void Draw(Graphics _g)
+		/// <param name="screen">The Graphics object to use for rendering</param>
+		protected void Draw(Graphics screen)
 		{
 			// Do not render if we have no sheet
 			if (this.Sheet == null)
@@ -335,24 +335,24 @@ namespace SpriteExtractor
 
 				// CurrentPoint is in screen space, so it is turned into sheet space before the
 				// white cursor pixel is drawn under the camera transform.
-				var tempPt = Camera.ToLocal(CurrentPoint);
-				g.FillRectangle(System.Drawing.Brushes.White, new System.Drawing.Rectangle(tempPt.X, tempPt.Y, 1, 1));
+				var cursor = Camera.ToLocal(CurrentPoint);
+				g.FillRectangle(System.Drawing.Brushes.White, new System.Drawing.Rectangle(cursor.X, cursor.Y, 1, 1));
 
 				if (Tool != null)
 					Tool.Render(g);
 			}
-			_g.DrawImage(Buffer, 0, 0, Width, Height);
+			screen.DrawImage(Buffer, 0, 0, Width, Height);
 
 			// Nearest-neighbour keeps the enlarged pixels sharp.
-			_g.InterpolationMode = InterpolationMode.NearestNeighbor;
+			screen.InterpolationMode = InterpolationMode.NearestNeighbor;
 
 			// The magnifier sits 128 pixels in from the right edge, at the top.
-			var partOffset = Width - 128;
+			var magnifierX = Width - 128;
 
 			// A 16x16 area of the buffer centred on the cursor is stretched to 96x96, a 6x
 			// enlargement. Buffer is in screen space, so CurrentPoint is used without conversion.
-			_g.DrawImage(Buffer, new System.Drawing.Rectangle(
-				partOffset, 0, 96, 96
+			screen.DrawImage(Buffer, new System.Drawing.Rectangle(
+				magnifierX, 0, 96, 96
 			), new System.Drawing.Rectangle(
 				CurrentPoint.X - 8, CurrentPoint.Y - 8, 16, 16
 			), GraphicsUnit.Pixel);
