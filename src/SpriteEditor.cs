@@ -416,7 +416,7 @@ namespace SpriteExtractor
 			}
 
 
-			if (left == int.MaxValue || top == int.MaxValue || right == int.MinValue || bottom == int.MaxValue)
+			if (left == int.MaxValue || top == int.MaxValue || right == int.MinValue || bottom == int.MinValue)
 				return;
 
 			if (left < area.X || top < area.Y || right > area.Right || bottom > area.Bottom)
@@ -618,7 +618,6 @@ namespace SpriteExtractor
 		{
 			base.OnMouseClick(e);
 
-			Vector2.Transform(new Vector2(e.X, e.Y), Matrix.Invert(Camera.Matrix));
 			if (this.Tool != null)
 				this.Tool.MouseClick(TransformMouseArgs(e));
 		}
